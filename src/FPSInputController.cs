@@ -354,6 +354,11 @@ public class FPSInputController : MonoBehaviour
         // seconds elapsed, totalTime becomes 90.
         float guiTime = Time.time - startTime;
         totalTime = (int)Mathf.Round(initTime - guiTime);
+        displayMinutes = totalTime / 60;
+        displaySeconds = totalTime % 60;
+        timstring = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
+        timerClass.minuteRemaining = displayMinutes;
+        timerClass.timeRemaining = displaySeconds;
         // restSeconds is rounded up, so 4.2 seconds left gives 5.
         restSeconds = countDownSeconds - guiTime;
 

@@ -126,6 +126,10 @@ public class charecter1Animations : MonoBehaviour {
 		cam.depth=-1f;
 		
 	}
+	void Activeruns(){
+		animation[currentAnim].speed = 1.0f;
+		movementSpeed=2.5f;
+	}
 	// Update is called once per frame
 	void Update () {
 	// While any close-up is active, every non-dying enemy stands still with its clip paused; once

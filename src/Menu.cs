@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Menu : MonoBehaviour {
+	public static bool frommenu;
+}
