@@ -26,7 +26,7 @@ public static class Scenes
 		}
 		Host.RegisterScene("LevelComplete", LevelComplete);
 		Host.RegisterScene("LevelFailed", LevelFailed);
-		Host.RegisterScene("Loading", () => Make("Loading", null, Vector3.zero).AddComponent<Loading>());
+		Host.RegisterScene("Loading", LoadingScreen);
 		foreach (string name in new[] { "Menu", "SelectGun" })
 			Host.RegisterScene(name, () => { ended = name; Console.WriteLine("The " + name + " scene is not part of these sources: the run ends."); });
 	}
@@ -98,7 +98,7 @@ public static class Scenes
 		Button("hideMe", hud, .45f, .02f, 128, 108);
 		Button("PuaseButton", hud, .02f, .88f, 64, 64);
 		Button("timerpatch", null, .42f, .88f, 200, 60);
-		Button("GunView", null, .3f, .3f, 512, 288);
+		Button("GunView", null, .02f, .3f, 200, 100);
 
 		GUITexture icon = Button("healthBar", null, .02f, .8f, 154, 36);
 		healthBar health = icon.gameObject.AddComponent<healthBar>();
@@ -157,6 +157,11 @@ public static class Scenes
 		Component behaviour = enemy.AddComponent(script);
 		script.GetField("cam").SetValue(behaviour, cam);
 		script.GetField("tweenPos").SetValue(behaviour, Make("tweenPos", enemy, new Vector3(0, 1.7f, 2)).transform);
+	}
+
+	public static void LoadingScreen()
+	{
+		Make("Loading", null, Vector3.zero).AddComponent<Loading>();
 	}
 
 	public static void LevelComplete()

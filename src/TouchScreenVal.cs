@@ -34,9 +34,11 @@ public class TouchScreenVal {
 	public Vector2 OnTouchDirection (bool mouse) {
 		Vector2 direction = Vector2.zero;
 		foreach (Touch touch in Input.touches) {
+			if (!rect.Contains(touch.position))
+				continue;
 			if (touch.phase == TouchPhase.Began)
 				began[touch.fingerId] = touch.position;
-			else if (rect.Contains(touch.position) && began.ContainsKey(touch.fingerId))
+			else if (began.ContainsKey(touch.fingerId))
 				direction = touch.position - began[touch.fingerId];
 		}
 		return Vector2.ClampMagnitude(direction + MouseDrag(mouse), 1);

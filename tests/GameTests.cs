@@ -44,7 +44,7 @@ public class GameTests
 
 	static void Near(Vector3 expected, Vector3 actual)
 	{
-		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
+		Assert.True((expected - actual).magnitude < 0.01f, "expected " + expected + ", got " + actual);
 	}
 
 	// Drags the aim onto an enemy's head or body, then shoots by touch.
@@ -67,7 +67,7 @@ public class GameTests
 		Host.SetScreen(1280, 720);
 		Near(new Vector3(104.11f, 39.9f, -7.3f), Get("PlayerN").transform.position);
 		Assert.Equal(80, Get<GUITexture>("ShootingBtn").pixelInset.width, 3);
-		Assert.False(Get("PausePage").activeSelf);
+		Assert.False(Get("PausePage").activeInHierarchy);
 		Assert.Equal("02:00", Host.Labels[0]);
 		Assert.Contains("Ad actions for page INGAME, level 3", output.ToString());
 		LevelSelection.clickedLevel = 0;
@@ -91,10 +91,10 @@ public class GameTests
 		Do("touch zM", "touch 980 620");
 		Assert.Equal(60, Fov);
 		Do("touch GunChangeBtn");
-		Assert.True(Get("Rifle").activeSelf);
-		Assert.False(sniper.gameObject.activeSelf);
+		Assert.True(Get("Rifle").activeInHierarchy);
+		Assert.False(sniper.gameObject.activeInHierarchy);
 		Do("touch PuaseButton");
-		Assert.True(Get("PausePage").activeSelf);
+		Assert.True(Get("PausePage").activeInHierarchy);
 		Assert.Equal(0, Time.timeScale);
 	}
 
@@ -122,15 +122,15 @@ public class GameTests
 	{
 		Play(1);
 		Do("tap PuaseButton");
-		Assert.False(Get("MobileControlls").activeSelf || Get("healthBar").activeSelf || Get("GunView").activeSelf);
-		Assert.True(Get("PausePage").activeSelf);
+		Assert.False(Get("MobileControlls").activeInHierarchy || Get("healthBar").activeInHierarchy || Get("GunView").activeInHierarchy);
+		Assert.True(Get("PausePage").activeInHierarchy);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(30, Fov);
 		Do("tap More_BT");
 		Assert.Contains("Opens more games", output.ToString());
 		Do("tap CloseBtn");
-		Assert.True(Get("MobileControlls").activeSelf && Get("healthBar").activeSelf && Get("GunView").activeSelf);
-		Assert.False(Get("PausePage").activeSelf);
+		Assert.True(Get("MobileControlls").activeInHierarchy && Get("healthBar").activeInHierarchy && Get("GunView").activeInHierarchy);
+		Assert.False(Get("PausePage").activeInHierarchy);
 		Assert.Equal(1, Time.timeScale);
 		GameObject player = Get("PlayerN");
 		Do("tap PuaseButton", "tap Reset");
@@ -206,7 +206,7 @@ public class GameTests
 		Assert.Equal("alert", Get<AudioSource>("PlayBgSound").clip.name);
 		ShootAt("charecter0", true);
 		Assert.Equal(.5f, Time.timeScale);
-		Assert.True(Get<charecter1Animations>("charecter0").cam.gameObject.activeSelf);
+		Assert.True(Get<charecter1Animations>("charecter0").cam.gameObject.activeInHierarchy);
 		Do("wait 4.1");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, levelScript.currentTarget);
@@ -451,6 +451,6 @@ public class GameTests
 		Play(1);
 		SelectGun.Guncount = 1;
 		Do("touch GunChangeBtn", "tap GunChangeBtn");
-		Assert.True(Get("Sniper").activeSelf);
+		Assert.True(Get("Sniper").activeInHierarchy);
 	}
 }

@@ -114,7 +114,9 @@ namespace UnityEngine
 			}
 			objects.Clear();
 			awakeReady = false;
-			Application.loadedLevelName = name;
+			foreach (string key in scenes.Keys)
+				if (string.Equals(key, name, StringComparison.OrdinalIgnoreCase))
+					Application.loadedLevelName = key;
 			build();
 		}
 
