@@ -101,7 +101,7 @@ public static class Program
 	static void Show()
 	{
 		Console.WriteLine("Scene: " + Application.loadedLevelName);
-		Console.WriteLine("Labels: " + string.Join(" | ", Host.Labels));
+		Console.WriteLine("Countdown: " + string.Join(" | ", Host.Labels));
 		Console.WriteLine("Health: " + levelScript.playerHealth + "  Kills: " + levelScript.currentTarget + "  Head shots: " + levelComplete.headShot);
 		foreach (GameObject g in Host.Objects)
 		{
