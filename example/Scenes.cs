@@ -156,7 +156,10 @@ public static class Scenes
 		cam.depth = -1;
 		Component behaviour = enemy.AddComponent(script);
 		script.GetField("cam").SetValue(behaviour, cam);
-		script.GetField("tweenPos").SetValue(behaviour, Make("tweenPos", enemy, new Vector3(0, 1.7f, 2)).transform);
+		// The close-up ends in front of the enemy, looking down at it.
+		Transform tweenPos = Make("tweenPos", enemy, new Vector3(0, 2.4f, 2)).transform;
+		tweenPos.rotation = Quaternion.Euler(20, angle, 0);
+		script.GetField("tweenPos").SetValue(behaviour, tweenPos);
 	}
 
 	public static void LoadingScreen()

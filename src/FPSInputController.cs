@@ -240,7 +240,7 @@ public class FPSInputController : MonoBehaviour
         {
             for (int i =0; i < Input.touchCount; i++)
             {
-                if (touch.phase == TouchPhase.Began)
+                if (touch.phase == TouchPhase.Began && touch.fingerId == Input.GetTouch(i).fingerId)
                 {
                     Rect shootingBtnRect = ShootingBtn.GetScreenRect();
                     // Shooting is blocked while time is stopped. The other touch buttons still
@@ -279,13 +279,13 @@ public class FPSInputController : MonoBehaviour
                 
                     Rect pauseRect = PuaseButton.GetScreenRect();
 
-                   // This touch path shows the pause page and stops time but leaves Gamepause
-                   // false, unlike the mouse path in MovingControls.
+                   // Unlike the mouse path in MovingControls, this touch path leaves the controls shown.
                    if (pauseRect.Contains(Input.GetTouch(i).position) && MobileControlls.activeInHierarchy)
                     {
                         UnityEngine.Debug.Log(MobileControlls.activeInHierarchy + " set active");
                         PausePage.gameObject.SetActive(true);
                         Time.timeScale = 0f;
+                        Gamepause = true;
                     }
                 }
             }

@@ -40,8 +40,7 @@ public class charecter1Animations : MonoBehaviour {
 		canMove=false;
 			cam.gameObject.SetActive(true);
 	    iTween.MoveTo(cam.gameObject,iTween.Hash("x",tweenPos.transform.position.x,"y",tweenPos.transform.position.y,"z",tweenPos.transform.position.z,"time",2,"delay",0));
-		  // The tween is fed quaternion x and z components, not Euler angles.
-		  iTween.RotateTo(cam.gameObject,iTween.Hash("x",tweenPos.transform.rotation.x,"z",tweenPos.transform.rotation.z,"time",2,"delay",0));
+		  iTween.RotateTo(cam.gameObject,iTween.Hash("x",tweenPos.transform.eulerAngles.x,"z",tweenPos.transform.eulerAngles.z,"time",2,"delay",0));
 		                 animation.CrossFade("die");
 		currentAnim="die";
 		// Set here and cleared in CamReset, so every enemy's Update freezes its own animation
@@ -112,7 +111,7 @@ public class charecter1Animations : MonoBehaviour {
 			animation.CrossFade("walk");
 			currentAnim="walk";
 		}
-		else{
+		else if(canRun && isAlive){
 			animation.CrossFade("run");
 			currentAnim="run";
 		}

@@ -52,7 +52,7 @@ public class charecter2Animations : MonoBehaviour {
 		canMove=false;
 		cam.gameObject.SetActive(true);
 		iTween.MoveTo(cam.gameObject,iTween.Hash("x",tweenPos.transform.position.x,"y",tweenPos.transform.position.y,"z",tweenPos.transform.position.z,"time",2,"delay",0));
-		 iTween.RotateTo(cam.gameObject,iTween.Hash("x",tweenPos.transform.rotation.x,"z",tweenPos.transform.rotation.z,"time",2,"delay",0));
+		 iTween.RotateTo(cam.gameObject,iTween.Hash("x",tweenPos.transform.eulerAngles.x,"z",tweenPos.transform.eulerAngles.z,"time",2,"delay",0));
 		animation.CrossFade("die");
 		currentAnim="die";
 		cam.depth=1;
@@ -130,12 +130,11 @@ public class charecter2Animations : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Every call adds another 3-second repeat of Shoot, so alerting this enemy again makes it fire
-	/// more often.
+	/// Starts a 3-second repeat of Shoot; alerting this enemy again restarts it.
 	/// </summary>
 	public void isAlert()
 	{
-	
+		CancelInvoke("Shoot");
 		if(isAlive)
 			InvokeRepeating("Shoot",0.5f,3);
 	}
@@ -187,7 +186,7 @@ public class charecter2Animations : MonoBehaviour {
 			animation.CrossFade("walk");
 			currentAnim="walk";
 		}
-		else{
+		else if(canRun && isAlive){
 			animation.CrossFade("run");
 			currentAnim="run";
 		}

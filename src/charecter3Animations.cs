@@ -178,9 +178,9 @@ charecter4Component=GameObject.Find("charecter3");
 			animation.CrossFade("walk");
 			currentAnim="walk";
 		}
-		else{
-			animation.CrossFade("run");
-			currentAnim="run";
+		else if(canRun && isAlive){
+			animation.CrossFade("Run");
+			currentAnim="Run";
 		}
 	}
 	IEnumerator CamReset()

@@ -155,7 +155,7 @@ charecter3Component=GameObject.Find("charecter2");
 			if(LevelSelection.clickedLevel==5)
 			{Debug.Log(LevelSelection.clickedLevel+"clicked level");
 				canShoot=true;
-				// Each hurt on level 5 adds another shooting repeat.
+				CancelInvoke("shoot");
 				InvokeRepeating("shoot",0.5f,3f);
 			}
 			else{
@@ -183,9 +183,9 @@ charecter3Component=GameObject.Find("charecter2");
 		animation.CrossFade("walk");
 		currentAnim="walk";
 		}
-		else{
-		animation.CrossFade("run");
-		currentAnim="run";
+		else if(canRun && isAlive){
+		animation.CrossFade("Run");
+		currentAnim="Run";
 		}
 	}
 	IEnumerator CamReset()

@@ -87,12 +87,13 @@ public class levelComplete : MonoBehaviour
 		
 		switch (LevelSelection.clickedLevel) {
 		case 1:
-			// Level 1 compares seconds only: over 30 gives 3 and between 15 and 30 gives 2. Any
-			// other value assigns nothing here, so timeBonusAssigned keeps its earlier value.
+			// Level 1 compares seconds only: over 30 gives 3, 16 to 30 gives 2 and anything else 1.
 			if (timerClass.timeRemaining > 30) {
 				timeBonusAssigned = 3;
-			} else if (timerClass.timeRemaining < 30 && timerClass.timeRemaining > 15) {
+			} else if (timerClass.timeRemaining <= 30 && timerClass.timeRemaining > 15) {
 				timeBonusAssigned = 2;
+			} else {
+				timeBonusAssigned = 1;
 			}
 			updateScore();
 			break;

@@ -2,6 +2,7 @@
 // A tween runs frame by frame on its target, from the value the target has when the delay ends.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -9,13 +10,14 @@ public class iTween : MonoBehaviour
 	class Tween
 	{
 		public Hashtable args;
+		public int kind;
 		public float start, time;
 		public bool begun;
 		public Vector3 from, to;
 	}
 
-	// One running tween of each kind: move, rotate, fade.
-	Tween[] tweens = new Tween[3];
+	// Kinds: 0 move, 1 rotate, 2 fade.
+	List<Tween> tweens = new List<Tween>();
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -32,7 +34,7 @@ public class iTween : MonoBehaviour
 	static void Launch(GameObject target, int kind, Hashtable args)
 	{
 		iTween runner = target.GetComponent<iTween>() ?? target.AddComponent<iTween>();
-		runner.tweens[kind] = new Tween { args = args, start = Time.time + Number(args, "delay", 0), time = Number(args, "time", 1) };
+		runner.tweens.Add(new Tween { args = args, kind = kind, start = Time.time + Number(args, "delay", 0), time = Number(args, "time", 1) });
 	}
 
 	static float Number(Hashtable args, string key, float otherwise)
@@ -64,13 +66,15 @@ public class iTween : MonoBehaviour
 
 	void Update()
 	{
-		for (int kind = 0; kind < tweens.Length; kind++)
+		foreach (Tween t in tweens.ToArray())
 		{
-			Tween t = tweens[kind];
-			if (t == null || Time.time < t.start)
+			int kind = t.kind;
+			if (!tweens.Contains(t) || Time.time < t.start)
 				continue;
 			if (!t.begun)
 			{
+				// A tween that begins stops the running one of its kind.
+				tweens.RemoveAll(other => other.kind == kind && other.begun);
 				// An axis not given keeps the value it has now.
 				t.begun = true;
 				t.from = Read(kind);
@@ -80,7 +84,7 @@ public class iTween : MonoBehaviour
 			float f = t.time > 0 ? Mathf.Clamp01((Time.time - t.start) / t.time) : 1;
 			Write(kind, Vector3.Lerp(t.from, t.to, (string)t.args["easetype"] == "easeincubic" ? f * f * f : f));
 			if (f >= 1)
-				tweens[kind] = null;
+				tweens.Remove(t);
 		}
 	}
 }

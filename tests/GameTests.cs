@@ -93,9 +93,16 @@ public class GameTests
 		Do("touch GunChangeBtn");
 		Assert.True(Get("Rifle").activeInHierarchy);
 		Assert.False(sniper.gameObject.activeInHierarchy);
+		// A finger resting on the change button while another taps elsewhere switches nothing.
+		Vector2 held = Get<GUITexture>("GunChangeBtn").GetScreenRect().center;
+		Host.SetTouches(new Touch { position = held, phase = TouchPhase.Stationary }, new Touch { position = new Vector2(700, 600), phase = TouchPhase.Began, fingerId = 1 });
+		Host.Frame();
+		Assert.True(Get("Rifle").activeInHierarchy);
 		Do("touch PuaseButton");
 		Assert.True(Get("PausePage").activeInHierarchy);
 		Assert.Equal(0, Time.timeScale);
+		Do("tap CloseBtn");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -209,6 +216,7 @@ public class GameTests
 		Assert.True(Get<charecter1Animations>("charecter0").cam.gameObject.activeInHierarchy);
 		Do("wait 4.1");
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(20, Get<charecter1Animations>("charecter0").cam.transform.eulerAngles.x, 1.0);
 		Assert.Equal(1, levelScript.currentTarget);
 		Assert.Equal("LEVEL2", Application.loadedLevelName);
 	}
@@ -221,8 +229,12 @@ public class GameTests
 		Do("wait 1.2");
 		Assert.Equal(90, levelScript.playerHealth);
 		Assert.True(Get<GUITexture>("blood").enabled);
+		// Alerted again by its partner's hurt, it keeps one shot every 3 seconds.
+		ShootAt("charecter2", false);
+		Do("wait 3");
+		Assert.Equal(80, levelScript.playerHealth);
 		Do("tap hideMe", "wait 3");
-		Assert.Equal(90, levelScript.playerHealth);
+		Assert.Equal(80, levelScript.playerHealth);
 	}
 
 	[Fact]
@@ -321,7 +333,8 @@ public class GameTests
 		Scenes.Register();
 		Assert.Equal(3, TimeBonus(1, 1, 31));
 		Assert.Equal(2, TimeBonus(1, 1, 20));
-		Assert.Equal(2, TimeBonus(1, 1, 5));
+		Assert.Equal(2, TimeBonus(1, 0, 30));
+		Assert.Equal(1, TimeBonus(1, 1, 5));
 		Assert.Equal(3, TimeBonus(2, 1, 1));
 		Assert.Equal(2, TimeBonus(3, 0, 45));
 		Assert.Equal(1, TimeBonus(2, 0, 30));
@@ -433,6 +446,8 @@ public class GameTests
 		ShootAt("charecter1", false);
 		Assert.False(charecter2Animations.isAlive);
 		Assert.Equal(1, levelScript.currentTarget);
+		Do("wait 4.1");
+		Assert.Equal(20, Get<charecter2Animations>("charecter1").cam.transform.eulerAngles.x, 1.0);
 		ShootAt("charecter1", true);
 		Assert.Equal(1, levelScript.currentTarget);
 		Assert.Equal(0, levelComplete.headShot);

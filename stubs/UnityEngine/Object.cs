@@ -188,6 +188,8 @@ namespace UnityEngine
 				invokes.Add(new Host.Pending { method = m, due = Time.exactTime + time, rate = repeatRate });
 		}
 
+		public void CancelInvoke(string methodName) { invokes.RemoveAll(p => p.method.Name == methodName); }
+
 		public void StartCoroutine(string methodName)
 		{
 			MethodInfo m = Host.Method(GetType(), methodName);
